@@ -46,7 +46,7 @@ namespace UnityEngine
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
 		{
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (t != typeof(MonoBehaviour)) foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					object v = f.GetValue(from);
 					if (v is Object && map.ContainsKey((Object)v)) v = map[(Object)v];
