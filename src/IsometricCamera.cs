@@ -14,6 +14,7 @@ public class IsometricCamera : MonoBehaviour {
 	private Vector2 currentdifferance;
 	
 	private bool pinchTouched = false;
+	private float pinchdistance;
 	
     private Vector3 pos1;
     private Vector3 pos2;
@@ -51,6 +52,7 @@ public class IsometricCamera : MonoBehaviour {
 				touchpos1 = Input.GetTouch(0).position;
 				touchpos2 = Input.GetTouch(1).position;
 				firstdifferance = touchpos1 - touchpos2;
+				pinchdistance = distance;
 				pinchTouched = true;
 			}
 			
@@ -58,9 +60,9 @@ public class IsometricCamera : MonoBehaviour {
 			touchpos2 = Input.GetTouch(1).position;
 			currentdifferance = touchpos1 - touchpos2;
 			
-			// Scales by first/current finger spread while the pinch is held, so spreading to twice
-			// the gap halves distance; result is kept within 7..16.
-			distance *= (firstdifferance.magnitude / currentdifferance.magnitude);
+			// Scales the distance the pinch started at by first/current finger spread, so spreading to
+			// twice the gap halves it once and a pinch held still changes nothing; kept within 7..16.
+			distance = pinchdistance * (firstdifferance.magnitude / currentdifferance.magnitude);
 			if(distance > 16)
 			{
 				distance = 16;
