@@ -32,6 +32,8 @@ public class MusicSlider : MonoBehaviour
 			gameObject.GetComponent<UISlider>().sliderValue = 0;
 			
 		}
+		else
+			PlayerPrefs.SetFloat("musicSliderValue", gameObject.GetComponent<UISlider>().sliderValue);
 		
 	}
 	

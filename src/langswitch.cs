@@ -56,7 +56,6 @@ public class langswitch : MonoBehaviour
         }
         localizer.GetComponent<Langselect>().eng = langsiw;
 
-        // This stores the value read in Start, so the saved language stays as it was.
-        PlayerPrefs.SetString("currentlang", lang);
+        PlayerPrefs.SetString("currentlang", langsiw ? "Turkish" : "English");
     }
 }
