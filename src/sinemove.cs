@@ -30,9 +30,9 @@ public class sinemove : MonoBehaviour {
 			{
 				if (fnishpoint.GetComponent<Finish>().fnished)
 				{
-			// arc is in radians and wraps at 360, roughly 57 turns, not at 2π.
+			// arc is in radians and wraps at a whole turn, 2π, so the motion stays continuous.
 			arc = arc + 0.021f;
-			if(arc >= 360f) arc = 0f;
+			if(arc >= 2*Mathf.PI) arc -= 2*Mathf.PI;
 			transform.localPosition = firstpos + 
 				new Vector3(
 					Mathf.Sin(arc + faz) * x_size,
@@ -45,7 +45,7 @@ public class sinemove : MonoBehaviour {
 		if (fnishpoint==null)
 		{
 			arc = arc + 0.021f;
-			if(arc >= 360f) arc = 0f;
+			if(arc >= 2*Mathf.PI) arc -= 2*Mathf.PI;
 			transform.localPosition = firstpos + 
 				new Vector3(
 					Mathf.Sin(arc + faz) * x_size,
