@@ -63,9 +63,9 @@ public class introscrpt : MonoBehaviour
 
         if( Input.touchCount > 0 || Input.GetMouseButtonDown(0))
         {
-            // A tap jumps to frame 87 and ends the hold; with 87 or fewer frames it jumps to the
-            // last frame, after which the menu loads.
-            _displayed = Mathf.Min(87, _typedTextures1.Length - 1);
+            // A tap jumps to frame 87 and ends the hold; with 87 or fewer frames this loads the
+            // menu at once.
+            _displayed = 87;
             w8 = 181;
         }
     }

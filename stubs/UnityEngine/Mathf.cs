@@ -10,7 +10,6 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / PI;
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }

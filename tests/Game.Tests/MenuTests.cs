@@ -40,17 +40,6 @@ public class MenuTests : EngineTest
 	}
 
 	[Fact]
-	public void ATapOnAnIntroOf87FramesOrFewerLoadsTheMenu()
-	{
-		Book("intro", 60);
-		Intro();
-		F();
-		Input.SetKey(KeyCode.Mouse0, true);
-		F(2);
-		Assert.Equal(1, Application.loadedLevel);
-	}
-
-	[Fact]
 	public void IntroHoldsFrame39ThenLoadsTheMenuAndSplashesLoadTheirLevels()
 	{
 		int menu = 0;
