@@ -92,8 +92,6 @@ public class multipointPartol : MonoBehaviour {
 				{
 				if(pingit==false)
 					pointCounter=pointCounter+1;
-				if(pingit==true)
-					pointCounter=pointCounter-1;
 					
 					lapCounter=0;
 					audio.Play();

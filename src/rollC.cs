@@ -73,6 +73,7 @@ public class rollC : MonoBehaviour {
 		upRay = transform.TransformDirection (Vector3.up);
 		effectplayer = GameObject.Find ("EffectPlayer");
 		touc = GameObject.Find ("Main Camera");
+		startcolor = renderer.material.color;
 	}
 	void Update() {
 		if (inversex || inversey) {

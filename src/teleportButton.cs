@@ -41,7 +41,7 @@ public class teleportButton : MonoBehaviour {
 			counter++;
 			if (counter<=10)
 			{
-				tpThatCube.transform.Translate(new Vector3(0,1,0));
+				tpThatCube.transform.Translate(new Vector3(0,1,0),Space.World);
 			}
 			
 			// The jump runs once, and done then stops all further checks.

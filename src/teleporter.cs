@@ -17,8 +17,8 @@ public class teleporter : MonoBehaviour {
 	void Update () {
 		if (telepo==true)
 		{
-			c1.transform.Translate(new Vector3(0f,2f,0f));
-			c2.transform.Translate(new Vector3(0f,2f,0f));
+			c1.transform.Translate(new Vector3(0f,2f,0f),Space.World);
+			c2.transform.Translate(new Vector3(0f,2f,0f),Space.World);
 		}
 	}
 	
