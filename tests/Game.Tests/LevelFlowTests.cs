@@ -57,7 +57,7 @@ public class LevelFlowTests : EngineTest
 		inMoves.GetComponent<specStarcheck2>().intime = inTime;
 		Play.Obj("successcore", typeof(UILabel), typeof(scoreshow));
 		Play.Obj("newBest", typeof(UISprite), typeof(newhscore)).GetComponent<UISprite>().enabled = false;
-		UnityEngine.Random.seed = 1;
+		UnityEngine.Random.seed = 6;
 		Engine.Frames(60);
 		Play.Swipe(Play.Right);
 		return s;

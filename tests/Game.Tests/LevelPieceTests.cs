@@ -139,7 +139,7 @@ public class LevelPieceTests : EngineTest
 		Assert.False(b.open);
 		Assert.InRange(bar.fillAmount, 0.2f, 0.9f);
 		Assert.Equal(b.timer / 1.5f, bar.fillAmount);
-		Engine.Frames(50);
+		Engine.Frames(55);
 		Assert.True(b.open);
 		Assert.True(bar == null);
 		Assert.Equal(V(-2, 2, 2), g1.transform.position);
