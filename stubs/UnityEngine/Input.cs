@@ -34,8 +34,6 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldBefore.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return !held.Contains(key) && heldBefore.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(Key(name)); }
-		public static bool GetKeyDown(string name) { return GetKeyDown(Key(name)); }
 		public static bool GetKeyUp(string name) { return GetKeyUp(Key(name)); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }

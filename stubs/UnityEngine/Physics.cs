@@ -16,10 +16,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
-
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public class Collider : Component
@@ -74,7 +71,7 @@ namespace UnityEngine
 					if (col == null || !col.enabled || !g) continue;
 					float d = col.Distance(ray);
 					if (d >= 0 && d <= distance && (hitInfo.collider == null || d < hitInfo.distance))
-						hitInfo = new RaycastHit { collider = col, distance = d, point = ray.origin + ray.direction * d };
+						hitInfo = new RaycastHit { collider = col, distance = d };
 				}
 			return hitInfo.collider != null;
 		}

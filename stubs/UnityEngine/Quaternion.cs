@@ -96,7 +96,5 @@ namespace UnityEngine
 		{
 			return FromN(N.Quaternion.Slerp(ToN(a), ToN(b), Mathf.Clamp01(t)));
 		}
-
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 }

@@ -129,7 +129,7 @@ public class EffectTests : EngineTest
 	{
 		var t = Play.Obj("Sine", typeof(sinemove)).transform;
 		Engine.Frame(.02f);
-		Assert.Equal(new Vector3(Mathf.Sin(.021f), Mathf.Cos(.021f)) * 10, t.localPosition);
+		Assert.Equal(new Vector3(Mathf.Sin(.021f), Mathf.Cos(.021f), 0) * 10, t.localPosition);
 		Assert.InRange(Run(17200, t, t)[0], .2f, .22f);
 	}
 }
