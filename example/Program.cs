@@ -54,12 +54,13 @@ static class Program
 	{
 		for (int i = 0; i < 300; i++)
 		{
-			Vector3 before = GameObject.Find("Cube2").transform.position + GameObject.Find("Cube3").transform.position * 10;
+			GameObject[] cubes = GameObject.FindGameObjectsWithTag("canli");
+			Vector3[] before = Array.ConvertAll(cubes, cube => cube.transform.position);
 			Engine.Frame(0.02f);
 			bool busy = false;
-			foreach (GameObject cube in GameObject.FindGameObjectsWithTag("canli"))
-				busy |= cube.GetComponent<rollC>().flopping || cube.GetComponent<rollC>().going;
-			if (!busy && before == GameObject.Find("Cube2").transform.position + GameObject.Find("Cube3").transform.position * 10) return;
+			for (int c = 0; c < cubes.Length; c++)
+				busy |= cubes[c].GetComponent<rollC>().flopping || cubes[c].GetComponent<rollC>().going || before[c] != cubes[c].transform.position;
+			if (!busy) return;
 		}
 	}
 
