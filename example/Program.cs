@@ -49,9 +49,11 @@ static class Program
 		Input.touches = new[] { new UnityEngine.Touch { position = new Vector2(640, 360), deltaPosition = delta } };
 	}
 
-	/// <summary>Runs frames until no cube rolls, slides or falls (or a few seconds pass).</summary>
+	/// <summary>Runs frames until two frames in a row leave every cube at rest (or a few seconds pass):
+	/// a cube rolled off the floor starts to fall one frame after its roll ends.</summary>
 	static void Settle()
 	{
+		bool quiet = false;
 		for (int i = 0; i < 300; i++)
 		{
 			GameObject[] cubes = GameObject.FindGameObjectsWithTag("canli");
@@ -60,7 +62,8 @@ static class Program
 			bool busy = false;
 			for (int c = 0; c < cubes.Length; c++)
 				busy |= cubes[c].GetComponent<rollC>().flopping || cubes[c].GetComponent<rollC>().going || before[c] != cubes[c].transform.position;
-			if (!busy) return;
+			if (!busy && quiet) return;
+			quiet = !busy;
 		}
 	}
 

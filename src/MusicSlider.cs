@@ -10,7 +10,7 @@ public class MusicSlider : MonoBehaviour
 		
 		
 		
-		musicSliderValue = PlayerPrefs.GetFloat("musicSliderValue");
+		musicSliderValue = PlayerPrefs.GetFloat("musicSliderValue", gameObject.GetComponent<UISlider>().sliderValue);
 		
 		// A checked music box forces the slider to 0 at start and every frame, overriding the
 		// saved value.

@@ -56,6 +56,7 @@ public class langswitch : MonoBehaviour
         }
         localizer.GetComponent<Langselect>().eng = langsiw;
 
-        PlayerPrefs.SetString("currentlang", langsiw ? "Turkish" : "English");
+        // This stores the value read in Start, so the saved language stays as it was.
+        PlayerPrefs.SetString("currentlang", lang);
     }
 }

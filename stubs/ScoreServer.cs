@@ -1,10 +1,8 @@
 // Stand-in for the leaderboard server: an HTTP listener on 127.0.0.1 and the port it is given. It
-// records the name and score of each request that carries them and answers the list so far, a
-// "name score" line each.
+// records the name and score of each request that carries them.
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Text;
 using System.Threading.Tasks;
 
 public class ScoreServer : IDisposable
@@ -27,14 +25,8 @@ public class ScoreServer : IDisposable
 			try { context = await listener.GetContextAsync(); }
 			catch (Exception) { return; }
 			string name = context.Request.QueryString["name"], score = context.Request.QueryString["score"];
-			var answer = new StringBuilder();
 			lock (scores)
-			{
 				if (name != null && score != null) scores.Add(new KeyValuePair<string, int>(name, int.Parse(score)));
-				foreach (KeyValuePair<string, int> entry in scores) answer.Append(entry.Key + " " + entry.Value + "\n");
-			}
-			byte[] body = Encoding.UTF8.GetBytes(answer.ToString());
-			context.Response.OutputStream.Write(body, 0, body.Length);
 			context.Response.Close();
 		}
 	}

@@ -3,12 +3,10 @@
 public class TapjoyEvent
 {
 	public static int shown;
-	readonly string eventName;
 	readonly ITapjoyEvent callback;
 
 	public TapjoyEvent(string eventName, ITapjoyEvent callback)
 	{
-		this.eventName = eventName;
 		this.callback = callback;
 	}
 

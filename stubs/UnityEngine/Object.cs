@@ -28,12 +28,14 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Copies the original's GameObject with its children and components; fields are copied, and
-		/// references into the copied hierarchy point to the copy. The copy keeps the name and wakes.
+		/// references into the copied hierarchy point to the copy. The copy is named like the original
+		/// with "(Clone)" appended, and wakes.
 		/// </summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Root(original).Clone(map, null);
+			copy.name += "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component && !(pair.Key is Transform))
 					CopyFields(pair.Key, pair.Value, map);

@@ -21,9 +21,9 @@ namespace UnityEngine
 
 	public enum Space { World, Self }
 
-	public enum KeyCode { None, Escape, P, UpArrow, DownArrow, LeftArrow, RightArrow, Mouse0, Mouse1, Mouse2 }
+	public enum KeyCode { None, Escape, P, UpArrow, DownArrow, Mouse0 }
 
 	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
 
-	public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
+	public enum FFTWindow { BlackmanHarris }
 }

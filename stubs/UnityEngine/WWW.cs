@@ -12,7 +12,6 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient();
 		volatile bool done;
 		public string error;
-		public string text;
 
 		public WWW(string url)
 		{
@@ -21,7 +20,6 @@ namespace UnityEngine
 				try
 				{
 					HttpResponseMessage response = await client.GetAsync(url);
-					text = await response.Content.ReadAsStringAsync();
 					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
 				catch (Exception e) { error = e.Message; }

@@ -132,7 +132,7 @@ public class LevelFlowTests : EngineTest
 			Assert.Equal(new[] { bubble, bell }, C<AudioSource>(n).oneShots);
 		}
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("spark").Length);
-		Assert.NotNull(GameObject.Find("1stStar_fill").transform.Find("spark"));
+		Assert.NotNull(GameObject.Find("1stStar_fill").transform.Find("spark(Clone)"));
 		Assert.True(C<UILabel>("timeStar").enabled && C<UILabel>("moveStar").enabled);
 		Assert.Equal(new Vector3(0, -50, 0), C<sinemove>("moveStar").firstpos);
 		Assert.Equal(s.totalscore.ToString(), C<UILabel>("successcore").text);

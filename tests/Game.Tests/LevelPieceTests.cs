@@ -265,11 +265,11 @@ public class LevelPieceTests : EngineTest
 		Engine.Frames(10);
 		Assert.Null(GameObject.Find("plate0"));
 		Assert.NotNull(GameObject.Find("plate-2"));
-		Assert.Equal(V(0, -0.5f, 0), GameObject.Find("dust").transform.position);
+		Assert.Equal(V(0, -0.5f, 0), GameObject.Find("dust(Clone)").transform.position);
 		Engine.Frames(140);
-		Assert.NotNull(GameObject.Find("dust"));
+		Assert.NotNull(GameObject.Find("dust(Clone)"));
 		Engine.Frames(20);
-		Assert.Null(GameObject.Find("dust"));
+		Assert.Null(GameObject.Find("dust(Clone)"));
 	}
 
 	[Fact]

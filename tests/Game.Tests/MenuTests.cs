@@ -193,6 +193,14 @@ public class MenuTests : EngineTest
 	[Fact]
 	public void SoundSettingsFlipStoreAndApplyTheMutesAndKeepTheMusicSlider()
 	{
+		var cb = O("cb", typeof(UICheckbox)).GetComponent<UICheckbox>();
+		var mp = O("MusicPlayer", typeof(AudioSource)).audio;
+		var fresh = O("f", typeof(UISlider), typeof(MusicSlider), typeof(GetMuteMus)).GetComponent<UISlider>();
+		fresh.GetComponent<MusicSlider>().musicCheckBox = cb.gameObject;
+		fresh.sliderValue = .6f;
+		F(2);
+		Assert.Equal(new[] { .6f, .6f }, new[] { fresh.sliderValue, mp.volume });
+		Object.Destroy(fresh.gameObject);
 		PlayerPrefs.SetInt("soundset", 1);
 		PlayerPrefs.SetInt("MuteEffects", 1);
 		var mb = O("MuteButton", typeof(UISprite), typeof(mutetoggle));
@@ -200,7 +208,6 @@ public class MenuTests : EngineTest
 		var box = O("MuteEffects", typeof(UICheckbox), typeof(MuteMusic)).GetComponent<UICheckbox>();
 		var es = O("e", typeof(UISlider), typeof(GetMuteEff)).GetComponent<UISlider>();
 		var ms = O("m", typeof(UISlider), typeof(GetMuteMus)).GetComponent<UISlider>();
-		var mp = O("MusicPlayer", typeof(AudioSource)).audio;
 		var gm = O("g", typeof(AudioSource), typeof(GetMute)).audio;
 		var mc = O("MusicMute", typeof(BoxCollider), typeof(MeshRenderer), typeof(Mutectrl)).GetComponent<Mutectrl>();
 		mc.mutedText = new Texture();
@@ -220,7 +227,6 @@ public class MenuTests : EngineTest
 		Assert.Equal(1, PlayerPrefs.GetInt("MuteMusic"));
 		Assert.Same(mc.mutedText, mc.renderer.material.mainTexture);
 		Assert.Equal(new float[] { 0, 0, 0 }, new[] { ms.sliderValue, mp.volume, gm.volume });
-		var cb = O("cb", typeof(UICheckbox)).GetComponent<UICheckbox>();
 		UISlider sl = null;
 		Action<bool> open = c => { if (sl) Object.Destroy(sl.gameObject); F(); cb.isChecked = c; sl = O("s", typeof(UISlider), typeof(MusicSlider)).GetComponent<UISlider>(); sl.GetComponent<MusicSlider>().musicCheckBox = cb.gameObject; F(); };
 		open(false);
@@ -245,10 +251,10 @@ public class MenuTests : EngineTest
 		Assert.True(ls.eng && l.text == "Tr");
 		w.SendMessage("Switch");
 		Assert.False(ls.eng);
-		Assert.Equal(new[] { "English", "En" }, new[] { PlayerPrefs.GetString("currentlang"), l.text });
 		F();
-		Assert.Equal("English", loc.currentLanguage);
+		Assert.Equal(new[] { "English", "En", "English" }, new[] { PlayerPrefs.GetString("currentlang"), l.text, loc.currentLanguage });
 		w.SendMessage("Switch");
+		F();
 		Assert.Equal(new[] { "Turkish", "Tr" }, new[] { PlayerPrefs.GetString("currentlang"), l.text });
 	}
 
@@ -267,7 +273,7 @@ public class MenuTests : EngineTest
 		F(2);
 		var th = GameObject.Find("MainThemeB");
 		Assert.NotNull(th);
-		var mp = GameObject.Find("MusicPlayer");
+		var mp = GameObject.Find("MusicPlayer(Clone)");
 		Application.LoadLevel(1);
 		F(3);
 		Assert.Same(th, GameObject.FindGameObjectsWithTag("th").Single());
@@ -284,7 +290,7 @@ public class MenuTests : EngineTest
 		Assert.Null(GameObject.Find("MusicPlayer2"));
 		Application.LoadLevel(1);
 		F(2);
-		Assert.True(GameObject.Find("MusicPlayer").GetComponent<MyUnitySingleton>() == MyUnitySingleton.Instance);
+		Assert.True(GameObject.Find("MusicPlayer(Clone)").GetComponent<MyUnitySingleton>() == MyUnitySingleton.Instance);
 	}
 
 	[Fact]
