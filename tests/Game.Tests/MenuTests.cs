@@ -21,14 +21,13 @@ public class MenuTests : EngineTest
 		for (int i = 0; i < n; i++) { F(); s.Add(Array.IndexOf(f, g.renderer.material.mainTexture)); }
 		return string.Join(",", s);
 	}
-	static void Key(KeyCode k) { Input.SetKey(k, true); F(); Input.SetKey(k, false); F(); }
 	static void Click(GameObject g)
 	{
 		var c = GameObject.Find("Cam") ?? O("Cam", typeof(Camera));
 		c.tag = "MainCamera";
 		c.transform.position = g.transform.position + Vector3.back * 10;
 		Input.mousePosition = new Vector3(640, 360, 0);
-		Key(KeyCode.Mouse0);
+		Play.Key(KeyCode.Mouse0);
 	}
 
 	static GameObject Intro()
@@ -91,10 +90,10 @@ public class MenuTests : EngineTest
 		var s = Seq(m, b, 31);
 		Assert.True(s.StartsWith("31,29,28") && s.EndsWith("1,0"));
 		Assert.Equal("1", Seq(m, a, 1));
-		Key(KeyCode.Escape);
+		Play.Key(KeyCode.Escape);
 		F(3);
-		Key(KeyCode.Escape);
-		Key(KeyCode.Escape);
+		Play.Key(KeyCode.Escape);
+		Play.Key(KeyCode.Escape);
 		m.SendMessage("noQuit");
 		F(3);
 		Assert.Equal(new[] { "Quit", "Quit2", "Quit", "Quit2" }, q.played);
@@ -107,7 +106,7 @@ public class MenuTests : EngineTest
 		F();
 		c.SendMessage("quitToggle");
 		F(3);
-		Key(KeyCode.Escape);
+		Play.Key(KeyCode.Escape);
 		Assert.Equal(6, q.played.Count);
 		Assert.Equal("Quit2", q.played[5]);
 		Object.Destroy(c);
@@ -121,7 +120,7 @@ public class MenuTests : EngineTest
 		F();
 		Assert.Equal(new[] { "playbut" }, p.animation.played);
 		Assert.Equal(1, p.audio.volume);
-		Key(KeyCode.Escape);
+		Play.Key(KeyCode.Escape);
 		Assert.True(Application.quit);
 		var t = O("T", typeof(Animation), typeof(settingstoggle)).GetComponent<settingstoggle>();
 		t.forward = new AnimationClip { name = "fw" };

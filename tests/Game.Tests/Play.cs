@@ -76,6 +76,9 @@ public static class Play
 		Engine.Frames(10);
 	}
 
+	/// <summary>A key or mouse button pressed for one frame, then released for one.</summary>
+	public static void Key(KeyCode k) { Input.SetKey(k, true); Engine.Frame(0.02f); Input.SetKey(k, false); Engine.Frame(0.02f); }
+
 	public static rollC Roll(string cube) { return GameObject.Find(cube).GetComponent<rollC>(); }
 
 	public static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
