@@ -20,15 +20,12 @@ public class CubeControl : MonoBehaviour {
         if (Input.GetKey(KeyCode.UpArrow))
         {
             rigidbody.AddRelativeTorque(0, 0, -10);
-            // Rotation is frozen while the key is held, so the torque alone does not spin the
-            // cube.
-            rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+            // Rotation is left free while the key is held, so the torque turns the cube.
+            rigidbody.constraints = RigidbodyConstraints.None;
            
         }
         else
         {
-            // Only the up key clears the constraints, so holding down alone keeps rotation frozen
-            // after the up branch runs.
             rigidbody.constraints = RigidbodyConstraints.None;
             
         }
@@ -38,7 +35,7 @@ public class CubeControl : MonoBehaviour {
         if (Input.GetKey(KeyCode.DownArrow))
         {
             rigidbody.AddRelativeTorque(0, 0, 10);
-            rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+            rigidbody.constraints = RigidbodyConstraints.None;
             
         }
 	}

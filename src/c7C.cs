@@ -64,6 +64,7 @@ public class c7C : MonoBehaviour {
 
 				cube.GetComponent<c9C>().counting=true;
 				Destroy(gameObject);
+				return;
 			}
 		}
 

@@ -53,7 +53,7 @@ public class c8C : MonoBehaviour {
 			}
 
 			// A left match and a right match can both happen in one frame, and Destroy only takes
-			// effect at the end of the frame, so sonraki can be spawned twice.
+			// effect at the end of the frame, so a left match returns before the right check.
 			if (Physics.Raycast (transform.position, left, out hit, 1))
 			{
 				if (hit.collider.gameObject.CompareTag ("c8"))
@@ -62,6 +62,7 @@ public class c8C : MonoBehaviour {
 
 					cube.GetComponent<c9C>().counting=true;
 					Destroy (gameObject);
+					return;
 				}
 			}
 			

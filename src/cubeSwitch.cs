@@ -30,12 +30,12 @@ public class cubeSwitch : MonoBehaviour {
         {
             // Places the arrow 1.5 units above the newly selected cube and tells it which cube to
             // follow.
-            GameObject ar = Instantiate(okk, cube22.transform.position + new Vector3(0, 1.5f, 0), new Quaternion(0,0,0,0)) as GameObject;
+            GameObject ar = Instantiate(okk, cube22.transform.position + new Vector3(0, 1.5f, 0), Quaternion.identity) as GameObject;
             ar.GetComponent<Arrowdest>().mycube = cube22;
         }
         if (cube11.GetComponent<rollC>().CubeSelected)
         {
-            GameObject ar = Instantiate(okk, cube11.transform.position + new Vector3(0, 1.5f, 0), new Quaternion(0, 0, 0, 0)) as GameObject;
+            GameObject ar = Instantiate(okk, cube11.transform.position + new Vector3(0, 1.5f, 0), Quaternion.identity) as GameObject;
             ar.GetComponent<Arrowdest>().mycube = cube11;
         }
     }

@@ -13,7 +13,7 @@ public class gateButtonScr : MonoBehaviour {
 	
 
 	void Update () {
-        // Checks half a unit above the button; nothing happens when the ray hits nothing.
+        // Checks half a unit above the button; nothing there counts as a cube that has left.
         if (Physics.Raycast(transform.position, upRay, out hit, 0.5f))
         {
             if (hit.collider.GetComponent<rollC>() != null && hit.collider.GetComponent<rollC>().flopping)
@@ -41,5 +41,13 @@ public class gateButtonScr : MonoBehaviour {
                 timer = 0;
             }
         }	
+        else
+        {
+            if (continious)
+            {
+                open = false;
+            }
+            timer = 0;
+        }
 	}
 }

@@ -312,7 +312,8 @@ public class rollC : MonoBehaviour {
 	{
 		// These checks compare this cube's inverse flags with othercube's. When they differ, the
 		// sides facing othercube are blocked, and when othercube is on top all moves on that axis
-		// are blocked. othercube must be set before Flop runs.
+		// are blocked. With no othercube found yet there is nothing to compare, so none applies.
+		if (othercube != null) {
 		if (inversex && !othercube.GetComponent<rollC>().inversex) {
 			if (conmyfor) {
 				cantgof=true;
@@ -369,6 +370,7 @@ public class rollC : MonoBehaviour {
 			cantgol=true;
 			cantgor=true;
 			
+		}
 		}
 		// These checks sit after the block rules so the flags update even when a roll is already
 		// running. The guard lets only one roll run at a time.

@@ -36,11 +36,14 @@ public class rollC2 : MonoBehaviour {
 	void Update() {
 		
 
-		// Unlike rollC, there is no "canli" clear here. A flag stays set after a hit on any other
-		// tag and is only cleared when nothing is hit.
+		// A "floor" wall within 0.51 sets that side's flag. The right flag, the one Flop reads, is
+		// cleared by a hit on anything else too; the others stay set until nothing is hit.
 		if(Physics.Raycast(transform.position,rightRay,out hit,.51f)){
 			if(hit.collider.gameObject.CompareTag("floor")){
 				cantgor2=true;
+			}
+			else{
+				cantgor2=false;
 			}
 		}
 		else{

@@ -26,6 +26,7 @@ public class vlaC : MonoBehaviour {
 			{
 				Instantiate(sonraki,transform.position,transform.rotation);
 				Destroy(gameObject);
+				return;
 			}
 		}
 		

@@ -23,7 +23,7 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Escape, P, UpArrow, DownArrow, Mouse0 }
 
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
+	public enum RigidbodyConstraints { None = 0 }
 
 	public enum FFTWindow { BlackmanHarris }
 }

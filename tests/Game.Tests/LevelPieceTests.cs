@@ -76,17 +76,25 @@ public class LevelPieceTests : EngineTest
 		Engine.Frames(20);
 		Assert.Equal(V(1, 0, 0), Play.At("K1"));
 		Assert.Equal(V(0, 0, 2), Play.At("K2"));
+		Play.Obj("Main Camera", typeof(Camera), typeof(swipe)).tag = "MainCamera";
+		Play.Cube("C", V(1, 0, 3));
+		foreach (float x in new float[] { -1, 1 })
+		{
+			Input.SetAxis("Horizontal", x);
+			Engine.Frames(16);
+			Input.SetAxis("Horizontal", 0);
+			Engine.Frames(20);
+		}
+		Assert.Equal(V(2, 0, 1), Play.At("K1"));
+		Assert.Equal(V(2, 0, 3), Play.At("K2"));
 		Input.SetKey(KeyCode.UpArrow, true);
 		Engine.Frames(1);
 		Assert.Equal(V(0, 0, -10), rb.torque);
-		Assert.Equal(RigidbodyConstraints.FreezeRotation, rb.constraints);
+		Assert.Equal(RigidbodyConstraints.None, rb.constraints);
 		Input.SetKey(KeyCode.UpArrow, false);
 		Input.SetKey(KeyCode.DownArrow, true);
 		Engine.Frames(2);
 		Assert.Equal(V(0, 0, 10), rb.torque);
-		Assert.Equal(RigidbodyConstraints.FreezeRotation, rb.constraints);
-		Input.SetKey(KeyCode.DownArrow, false);
-		Engine.Frames(1);
 		Assert.Equal(RigidbodyConstraints.None, rb.constraints);
 	}
 
@@ -114,6 +122,7 @@ public class LevelPieceTests : EngineTest
 			Assert.Equal(on == c2 ? new Color(1, 0, 0) : new Color(0, 0, 1), off.renderer.material.color);
 			Assert.Equal(on.transform.position + V(0, 1.5f, 0), Assert.Single(GameObject.FindGameObjectsWithTag("arrow")).transform.position);
 		}
+		Go(Play.Forward, V(0, 0, 0), V(2, 0, 1));
 	}
 
 	[Fact]
@@ -156,6 +165,15 @@ public class LevelPieceTests : EngineTest
 		Assert.Equal(V(-2, 0, 2), g1.transform.position);
 		Assert.Equal(V(1, -1, 1), g3.transform.position);
 		Assert.Equal(V(2, 2, 2), g2.transform.position);
+		Play.Swipe(Play.Forward);
+		Engine.Frames(55);
+		Assert.True(b.open);
+		var t = Play.Obj("teleporter", typeof(teleporter)).GetComponent<teleporter>();
+		t.c1 = GameObject.Find("Cube2");
+		t.c2 = GameObject.Find("Cube3");
+		t.SendMessage("teleport");
+		Engine.Frames(2);
+		Assert.False(b.open);
 	}
 
 	[Fact]
