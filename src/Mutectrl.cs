@@ -40,11 +40,11 @@ public class Mutectrl : MonoBehaviour {
         if(Input.GetMouseButtonUp(0))
         {
 
-            RaycastHit hittesst;
+            RaycastHit hit;
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray, out hittesst))
+            if (Physics.Raycast(ray, out hit))
             {
-                if (hittesst.collider == gameObject.collider)
+                if (hit.collider == gameObject.collider)
                 {
                     mute = !mute;
                     // Saved straight away so other scripts reading MuteMusic see the change on

@@ -9,7 +9,7 @@ public class SpectrumC : MonoBehaviour
     public int channel;
     public float[] spectrum;
     private float[] volume;
-    private GameObject asoruce;
+    private GameObject maintheme;
     public int numSamples;
     private Vector3 fsize;
     public float rate = 1f;
@@ -22,10 +22,10 @@ public class SpectrumC : MonoBehaviour
         // spectrum must hold at least 21 entries.
         volume = new float[numSamples];
         spectrum = new float[numSamples];
-        asoruce = GameObject.Find("MainThemeB");
-        if (asoruce != null)
+        maintheme = GameObject.Find("MainThemeB");
+        if (maintheme != null)
         {
-            ad = asoruce.GetComponent<AudioSource>();
+            ad = maintheme.GetComponent<AudioSource>();
         }
 	}
 

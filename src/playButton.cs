@@ -14,11 +14,11 @@ void Update ()
 		{ Application.Quit(); }
 
 		if (Input.GetMouseButtonUp (0)) {
-						RaycastHit hitp;
-						Ray raim = Camera.main.ScreenPointToRay (Input.mousePosition);
-		if (Physics.Raycast (raim, out hitp)) {
+						RaycastHit hit;
+						Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		if (Physics.Raycast (ray, out hit)) {
 			// The ray hit counts only if it lands on this object's own collider.
-			if (hitp.collider==gameObject.collider)
+			if (hit.collider==gameObject.collider)
 			{
 				animation.Play("playbut");
 				Debug.Log("basti");
