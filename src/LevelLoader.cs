@@ -3,12 +3,12 @@ using UnityEngine;
 public class LevelLoader : MonoBehaviour {
 
 	public int level;
-private GameObject cam;
+private GameObject loading;
 
 	
 	void Start () {
 		
-		cam = GameObject.Find("Loading");
+		loading = GameObject.Find("Loading");
 		
 	}
 	void Update () {
@@ -20,6 +20,6 @@ private GameObject cam;
 	/// </summary>
 	void loadlevel()
 	{
-		cam.GetComponent<Mainmusichandler>().levv = level;
+		loading.GetComponent<Mainmusichandler>().levv = level;
 	}
 }

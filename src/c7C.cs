@@ -22,11 +22,11 @@ public class c7C : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		GameObject cube=GameObject.Find("CubeCreator");
+		GameObject creator=GameObject.Find("CubeCreator");
 		Vector3 left= transform.TransformDirection(Vector3.left);
 		Vector3 right= transform.TransformDirection(Vector3.right);
 		Vector3 down = transform.TransformDirection(Vector3.down);
-		if (cube.GetComponent<c9C>().fall==false)
+		if (creator.GetComponent<c9C>().fall==false)
 		{
 		// Blocks high up (y above 6) that sit near an edge step one unit toward the middle, but
 		// only where that side is free.
@@ -62,7 +62,7 @@ public class c7C : MonoBehaviour {
 			{
 				Instantiate(sonraki,transform.position,transform.rotation);
 
-				cube.GetComponent<c9C>().counting=true;
+				creator.GetComponent<c9C>().counting=true;
 				Destroy(gameObject);
 				return;
 			}
@@ -74,7 +74,7 @@ public class c7C : MonoBehaviour {
 			{
 				Instantiate(sonraki,transform.position,transform.rotation);
 
-				cube.GetComponent<c9C>().counting=true;
+				creator.GetComponent<c9C>().counting=true;
 				Destroy(gameObject);
 			}
 		}
@@ -87,7 +87,7 @@ public class c7C : MonoBehaviour {
 		// rests on something.
 		if (!Physics.Raycast(transform.position, down,out hit,0.51f))
 		{
-				cube.GetComponent<c9C>().fall7=true;
+				creator.GetComponent<c9C>().fall7=true;
 				transform.Translate(0,-0.5f,0);
 		}
 		else

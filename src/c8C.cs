@@ -20,11 +20,11 @@ public class c8C : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		GameObject cube = GameObject.Find ("CubeCreator");
+		GameObject creator = GameObject.Find ("CubeCreator");
 		Vector3 left = transform.TransformDirection (Vector3.left);
 		Vector3 right = transform.TransformDirection (Vector3.right);
 		Vector3 down = transform.TransformDirection (Vector3.down);
-		if (cube.GetComponent<c9C>().fall==false)
+		if (creator.GetComponent<c9C>().fall==false)
 		{
 			// The counter reaches below zero about four seconds after Start, because
 			// InvokeRepeating first fires at two seconds and then every second.
@@ -60,7 +60,7 @@ public class c8C : MonoBehaviour {
 				{
 					Instantiate (sonraki, transform.position, transform.rotation);
 
-					cube.GetComponent<c9C>().counting=true;
+					creator.GetComponent<c9C>().counting=true;
 					Destroy (gameObject);
 					return;
 				}
@@ -72,7 +72,7 @@ public class c8C : MonoBehaviour {
 				{
 					Instantiate (sonraki, transform.position, transform.rotation);
 
-										cube.GetComponent<c9C>().counting=true;
+										creator.GetComponent<c9C>().counting=true;
 					Destroy (gameObject);
 				}
 			}
@@ -85,7 +85,7 @@ public class c8C : MonoBehaviour {
 		// while this block is still dropping.
 		if (!Physics.Raycast(transform.position, down,out hit,0.51f))
 		{
-				cube.GetComponent<c9C>().fall8=true;
+				creator.GetComponent<c9C>().fall8=true;
 			transform.Translate(0,-0.5f,0);
 		}
 		else

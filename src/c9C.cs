@@ -29,7 +29,7 @@ public class c9C : MonoBehaviour {
 	public int clck=5;
 	private bool toggle;
 	private bool onetime;
-	private int diff;
+	private int blockcount;
 
 	void OnSubmit()
 	{	
@@ -74,14 +74,14 @@ public class c9C : MonoBehaviour {
 		// Below 54 the formula would go negative, so the labels are left alone.
 		if (score>=54)
 	{
-		UILabel label=GameObject.Find("Label01").GetComponent<UILabel>();
-		label.text =""+(score*10-540);
-		UILabel labelo=GameObject.Find("LastScore").GetComponent<UILabel>();
-		labelo.text =""+(score*10-540);
+		UILabel scorelabel=GameObject.Find("Label01").GetComponent<UILabel>();
+		scorelabel.text =""+(score*10-540);
+		UILabel lastscorelabel=GameObject.Find("LastScore").GetComponent<UILabel>();
+		lastscorelabel.text =""+(score*10-540);
 
 	}
-	UILabel labell=GameObject.Find("Label02").GetComponent<UILabel>();
-	labell.text =clck+"";
+	UILabel clocklabel=GameObject.Find("Label02").GetComponent<UILabel>();
+	clocklabel.text =clck+"";
 
 	// Blocks set their fall flags during their own Update, and the reset at the end of this method
 	// clears them, so what is read here depends on script order within the frame.
@@ -126,7 +126,7 @@ GameObject gameover=GameObject.Find("GameOver");
 
 
 		
-		GameObject cube=GameObject.Find("CubeCreator");
+		GameObject creator=GameObject.Find("CubeCreator");
 		if (patla)
 		{
 			audio.PlayOneShot (otherClip);
@@ -141,7 +141,7 @@ GameObject gameover=GameObject.Find("GameOver");
 		
 		
 		// Counts every block on the board across tags c1 to c8.
-		int h =
+		int blocks =
 		GameObject.FindGameObjectsWithTag("c1").Length + 
 			GameObject.FindGameObjectsWithTag("c2").Length + 
 			GameObject.FindGameObjectsWithTag("c3").Length + 
@@ -152,24 +152,24 @@ GameObject gameover=GameObject.Find("GameOver");
 			GameObject.FindGameObjectsWithTag("c8").Length 
 			;
 		
-		if (cube.GetComponent<cretorC>().yHz>=9 && h==44)
+		if (creator.GetComponent<cretorC>().yHz>=9 && blocks==44)
 		{
 			scoring=true;
 		}
 		
-		diff=h;
+		blockcount=blocks;
 		
 		
 		// While spawning has stopped and the board has 43 or fewer blocks, one more spawn is
 		// queued each frame.
-		if (h<=43 && cube.GetComponent<cretorC>().cunt==false)
+		if (blocks<=43 && creator.GetComponent<cretorC>().cunt==false)
 		{
-			cube.GetComponent<cretorC>().cubcount++;
+			creator.GetComponent<cretorC>().cubcount++;
 		}
 		
 		// Each frame that spawning is active and the board has 61 or fewer blocks adds a second to
 		// the clock.
-		if (h<=61 && cube.GetComponent<cretorC>().cunt==true)
+		if (blocks<=61 && creator.GetComponent<cretorC>().cunt==true)
 		{
 			clck++;
 		}

@@ -39,7 +39,7 @@ public class cretorC : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		GameObject cube=GameObject.Find("CubeCreator");
+		GameObject creator=GameObject.Find("CubeCreator");
 
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
@@ -82,7 +82,7 @@ public class cretorC : MonoBehaviour {
 				xHz++;
 			}
 			// Every spawn adds one to score, which is why the display subtracts the starting 54.
-			cube.GetComponent<c9C>().score++;
+			creator.GetComponent<c9C>().score++;
 			if (ran==1)
 			{
 				Instantiate(cu1,new Vector3(xHz,yHz,0f),transform.rotation);

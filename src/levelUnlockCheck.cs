@@ -10,7 +10,7 @@ public class levelUnlockCheck : MonoBehaviour
 	int star;
 	public string lvlName;
 	
-	private UIButtonMessage[] mut;
+	private UIButtonMessage[] messages;
 	private UIButtonPlayAnimation[] anim;
 	
 	void Start ()
@@ -29,11 +29,11 @@ public class levelUnlockCheck : MonoBehaviour
 		{
 			gameObject.GetComponent<UIButton>().enabled = false;
 			
-			mut = gameObject.GetComponents<UIButtonMessage>();
+			messages = gameObject.GetComponents<UIButtonMessage>();
 			anim = gameObject.GetComponents<UIButtonPlayAnimation>();
 			
 			
-			foreach(UIButtonMessage m in mut)
+			foreach(UIButtonMessage m in messages)
 			{
 				m.enabled = false;
 			}

@@ -58,7 +58,7 @@ public class rollC : MonoBehaviour {
 	public bool inversey;
 	public bool inverse;
 	Color startcolor;
-	GameObject touc;
+	GameObject maincam;
 	public Vector3 tohere;
 	public bool going;
 	int step=0;
@@ -72,7 +72,7 @@ public class rollC : MonoBehaviour {
 		backRay = transform.TransformDirection (Vector3.back);
 		upRay = transform.TransformDirection (Vector3.up);
 		effectplayer = GameObject.Find ("EffectPlayer");
-		touc = GameObject.Find ("Main Camera");
+		maincam = GameObject.Find ("Main Camera");
 		startcolor = renderer.material.color;
 	}
 	void Update() {
@@ -290,7 +290,7 @@ public class rollC : MonoBehaviour {
 			}
 		}
 		if (move.magnitude!=0) {
-			touc.GetComponent<swipe>().swiped=true;
+			maincam.GetComponent<swipe>().swiped=true;
 		}
 				
 			

@@ -11,7 +11,7 @@ public class starunlock : MonoBehaviour {
 	public int start = 1;
 	public int end = 20;
 	private int starcount;
-	private UIButtonMessage[] mut;
+	private UIButtonMessage[] messages;
 	private UIButtonPlayAnimation[] anim;
 	// Use this for initialization
 	void Start () {
@@ -29,9 +29,9 @@ public class starunlock : MonoBehaviour {
 			// A locked button has its button, messages and animations switched off and its
 			// background turned black.
 			gameObject.GetComponent<UIButton>().enabled=false;
-			mut=gameObject.GetComponents<UIButtonMessage>();
+			messages=gameObject.GetComponents<UIButtonMessage>();
 			anim=gameObject.GetComponents<UIButtonPlayAnimation>();
-			foreach(UIButtonMessage mu in mut)
+			foreach(UIButtonMessage mu in messages)
 			{
 				mu.enabled=false;
 			}

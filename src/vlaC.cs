@@ -15,7 +15,7 @@ public class vlaC : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GameObject cube=GameObject.Find("CubeCreator");
+		GameObject creator=GameObject.Find("CubeCreator");
 		Vector3 left= transform.TransformDirection(Vector3.left);
 		Vector3 right= transform.TransformDirection(Vector3.right);
 		Vector3 down = transform.TransformDirection(Vector3.down);
