@@ -8,7 +8,7 @@ public class CameraRatio : MonoBehaviour {
 		// Letterboxes or pillarboxes to 16:9. E.g. a 4:3 screen gives scaleheight 0.75, so the
 		// view is 0.75 high and starts 0.125 from the bottom.
 		float targetaspect = 16.0f / 9.0f;
-		float windowaspect = (float) Screen.width / (float) Screen.height;
+		float windowaspect = (float) Screen.width / Screen.height;
 		float scaleheight =  windowaspect / targetaspect;
 		
 		Camera camera = GetComponent<Camera>();

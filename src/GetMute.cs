@@ -16,7 +16,7 @@ public class GetMute : MonoBehaviour
 	void Update () 
     {
         // Read every frame so a change to the flag takes effect without a scene reload.
-        gmute = GetMute.PlayerPrefsX.GetBool("MuteMusic");
+        gmute = PlayerPrefsX.GetBool("MuteMusic");
         Debug.Log(gmute);
         if (gmute)
         {

@@ -32,9 +32,7 @@ public class crackedplate : MonoBehaviour {
                 // Destroy takes effect at the end of the frame, so the particle still spawns at
                 // this position.
                 Destroy(gameObject);
-                Quaternion qua = Quaternion.identity;
-                qua.eulerAngles = new Vector3(-90, -180, 0);
-                Instantiate(destroyParticle, transform.position, qua);
+                Instantiate(destroyParticle, transform.position, Quaternion.Euler(-90, -180, 0));
             }
             timer = timer + Time.deltaTime;
         }

@@ -20,8 +20,8 @@ public class loppa : MonoBehaviour {
 	/// Snaps both cubes to this object's position.
 	/// </summary>
 	void lopa(){
-		cube2.transform.position = base.gameObject.transform.position;
-		cube3.transform.position = base.gameObject.transform.position;
+		cube2.transform.position = gameObject.transform.position;
+		cube3.transform.position = gameObject.transform.position;
 	}
 
 	// Update is called once per frame
