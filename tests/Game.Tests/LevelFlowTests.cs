@@ -6,7 +6,7 @@ public class LevelFlowTests : EngineTest
 {
 	static readonly AudioClip bubble = new AudioClip(), bell = new AudioClip();
 
-	static T C<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+	static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
 	static void Near(Vector3 e, Vector3 a) { Assert.True((e - a).magnitude < 0.01f, e + " " + a); }
 
@@ -101,8 +101,8 @@ public class LevelFlowTests : EngineTest
 	{
 		ScoreSubmitter s = Finished(5, 4);
 		Engine.Frames(250);
-		Assert.True(C<Finish>("fnish2").fnished);
-		Assert.Equal(new[] { "succes" }, C<Animation>("Result").played);
+		Assert.True(Get<Finish>("fnish2").fnished);
+		Assert.Equal(new[] { "succes" }, Get<Animation>("Result").played);
 		Assert.Equal(3, s.star);
 		Assert.Equal(3000 + 4 * 100 + 4 * 300, s.totalscore);
 		Assert.Equal(s.totalscore, PlayerPrefs.GetInt("L3_score"));
@@ -117,26 +117,26 @@ public class LevelFlowTests : EngineTest
 	{
 		ScoreSubmitter s = Finished(5, 4);
 		Engine.Frames(60);
-		Assert.True(C<UISprite>("1stStar_fill").fillAmount >= 1);
-		Assert.InRange(C<UISprite>("2ndStar_fill").fillAmount, 0.1f, 0.9f);
-		Assert.Equal(0, C<UISprite>("3thStar_fill").fillAmount);
+		Assert.True(Get<UISprite>("1stStar_fill").fillAmount >= 1);
+		Assert.InRange(Get<UISprite>("2ndStar_fill").fillAmount, 0.1f, 0.9f);
+		Assert.Equal(0, Get<UISprite>("3thStar_fill").fillAmount);
 		Engine.Frames(150);
-		Assert.Equal("2", C<UILabel>("moves").text);
-		Assert.Equal("6", C<UILabel>("Time1").text);
-		Assert.Equal("4", C<UILabel>("moveTarget").text);
-		Assert.Equal("5", C<UILabel>("timeTarget").text);
-		Assert.Equal("3yil", C<UISlicedSprite>("stars").spriteName);
+		Assert.Equal("2", Get<UILabel>("moves").text);
+		Assert.Equal("6", Get<UILabel>("Time1").text);
+		Assert.Equal("4", Get<UILabel>("moveTarget").text);
+		Assert.Equal("5", Get<UILabel>("timeTarget").text);
+		Assert.Equal("3yil", Get<UISlicedSprite>("stars").spriteName);
 		foreach (string n in new[] { "1stStar_fill", "2ndStar_fill", "3thStar_fill" })
 		{
-			Assert.True(C<UISprite>(n).fillAmount >= 1);
-			Assert.Equal(new[] { bubble, bell }, C<AudioSource>(n).oneShots);
+			Assert.True(Get<UISprite>(n).fillAmount >= 1);
+			Assert.Equal(new[] { bubble, bell }, Get<AudioSource>(n).oneShots);
 		}
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("spark").Length);
 		Assert.NotNull(GameObject.Find("1stStar_fill").transform.Find("spark(Clone)"));
-		Assert.True(C<UILabel>("timeStar").enabled && C<UILabel>("moveStar").enabled);
-		Assert.Equal(new Vector3(0, -50, 0), C<sinemove>("moveStar").firstpos);
-		Assert.Equal(s.totalscore.ToString(), C<UILabel>("successcore").text);
-		Assert.True(C<UISprite>("newBest").enabled);
+		Assert.True(Get<UILabel>("timeStar").enabled && Get<UILabel>("moveStar").enabled);
+		Assert.Equal(new Vector3(0, -50, 0), Get<sinemove>("moveStar").firstpos);
+		Assert.Equal(s.totalscore.ToString(), Get<UILabel>("successcore").text);
+		Assert.True(Get<UISprite>("newBest").enabled);
 	}
 
 	[Fact]
@@ -153,14 +153,14 @@ public class LevelFlowTests : EngineTest
 		Assert.Equal(3, PlayerPrefs.GetInt("L3_star"));
 		Assert.Equal(1, PlayerPrefs.GetInt("L4"));
 		Assert.Equal(0, TapjoyEvent.shown);
-		Assert.Equal("1yil", C<UISlicedSprite>("stars").spriteName);
-		Assert.True(C<UISprite>("1stStar_fill").fillAmount >= 1);
-		Assert.Equal(0, C<UISprite>("2ndStar_fill").fillAmount + C<UISprite>("3thStar_fill").fillAmount);
-		Assert.Empty(C<AudioSource>("2ndStar_fill").oneShots);
-		Assert.False(C<UILabel>("timeStar").enabled || C<UILabel>("moveStar").enabled);
-		Assert.Equal(Vector3.zero, C<sinemove>("moveStar").firstpos);
-		Assert.Equal("1000", C<UILabel>("successcore").text);
-		Assert.False(C<UISprite>("newBest").enabled);
+		Assert.Equal("1yil", Get<UISlicedSprite>("stars").spriteName);
+		Assert.True(Get<UISprite>("1stStar_fill").fillAmount >= 1);
+		Assert.Equal(0, Get<UISprite>("2ndStar_fill").fillAmount + Get<UISprite>("3thStar_fill").fillAmount);
+		Assert.Empty(Get<AudioSource>("2ndStar_fill").oneShots);
+		Assert.False(Get<UILabel>("timeStar").enabled || Get<UILabel>("moveStar").enabled);
+		Assert.Equal(Vector3.zero, Get<sinemove>("moveStar").firstpos);
+		Assert.Equal("1000", Get<UILabel>("successcore").text);
+		Assert.False(Get<UISprite>("newBest").enabled);
 	}
 
 	[Fact]
@@ -171,10 +171,10 @@ public class LevelFlowTests : EngineTest
 		fall.GetComponent<falllissener>().hud = hud;
 		Engine.Frames(2);
 		for (int i = 0; i < 3; i++) Play.Swipe(Play.Forward);
-		string time = C<UILabel>("Time1").text;
+		string time = Get<UILabel>("Time1").text;
 		Engine.Frames(100);
-		Assert.True(C<swipe>("Main Camera").paused);
-		Assert.Equal(time, C<UILabel>("Time1").text);
+		Assert.True(Get<swipe>("Main Camera").paused);
+		Assert.Equal(time, Get<UILabel>("Time1").text);
 		Assert.Equal(new[] { "HUD" }, hud.animation.played);
 		Assert.Equal(new[] { "succes" }, fall.animation.played);
 		Assert.True(fall.audio.isPlaying);
@@ -206,7 +206,7 @@ public class LevelFlowTests : EngineTest
 	public void TutorialHandPlaysOnceUnpausedAndGoesWithTheFirstSwipe()
 	{
 		Scene();
-		var sw = C<swipe>("Main Camera");
+		var sw = Get<swipe>("Main Camera");
 		sw.paused = true;
 		GameObject hand = Play.Obj("Hand", typeof(Animation), typeof(loppa)), ghost = Play.Obj("Ghost", typeof(cubelerp));
 		hand.transform.position = new Vector3(0, 0, 1);
@@ -250,8 +250,8 @@ public class LevelFlowTests : EngineTest
 		GameObject.Find("Back").SendMessage("dolayli");
 		Engine.Frames(50);
 		Assert.Equal(0.5f, music.audio.volume, 2);
-		Assert.Equal(new[] { "saganim2" }, C<Animation>("Sagtaraf").played);
-		Assert.Equal(new[] { "solanim2" }, C<Animation>("Soltaraf").played);
+		Assert.Equal(new[] { "saganim2" }, Get<Animation>("Sagtaraf").played);
+		Assert.Equal(new[] { "solanim2" }, Get<Animation>("Soltaraf").played);
 		Engine.Frames(60);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.False(music);
